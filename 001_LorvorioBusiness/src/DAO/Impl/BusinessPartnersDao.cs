@@ -1,0 +1,16 @@
+using NHibernate;
+using NHibernate.Expression;
+using Lorvorio.Business.Domain.Entity;
+
+namespace Lorvorio.Business.DAO.Impl
+{
+    /// <summary>
+    /// Adds nothing of its own; every operation comes from DaoBase&lt;BusinessPartner&gt;.
+    /// </summary>
+    public class BusinessPartnersDao : DaoBase<BusinessPartner>, IBusinessPartnersDao
+    {
+
+
+
+    }
+}

@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+using Lorvorio.Business.Domain.Entity;
+using NHibernate.Expression;
+using System;
+
+namespace Lorvorio.Business.DAO.Impl
+{
+    public class EmployeeDao : DaoBase<Employee>, IEmployeeDao
+    {
+
+        /// <summary>
+        /// Builds the filter from whichever arguments are given; firstName and lastName must not be
+        /// null, as their Length is read.
+        /// </summary>
+        public IList<Employee> searchEmployee(String firstName, String lastName, int? empId, DateTime? joinedDate, bool? isFormal)
+        {
+            NHibernate.ICriteria criteria = Session.CreateCriteria(typeof(Employee));
+            // Empty names add no condition; non-empty ones match as substrings.
+            if (firstName.Length > 0)
+                criteria.Add(NHibernate.Expression.Expression.Like("FirstName",firstName,NHibernate.Expression.MatchMode.Anywhere));
+            if (lastName.Length > 0)
+                criteria.Add(NHibernate.Expression.Expression.Like("LastName", lastName, NHibernate.Expression.MatchMode.Anywhere));
+            if ( empId != null)
+                criteria.Add(NHibernate.Expression.Expression.Eq("Id", empId.Value));
+            if ( joinedDate != null)
+                criteria.Add(NHibernate.Expression.Expression.Eq("JoinedDate", joinedDate.Value));
+            // Always added, so IsFormal filters every search, including when the argument is null.
+            criteria.Add(NHibernate.Expression.Expression.Eq("IsFormal", isFormal));
+            return criteria.List<Employee>();
+        }
+    }
+}
