@@ -15,11 +15,11 @@ namespace Lorvorio.Business.DAO.Impl
             criteria.CreateAlias("Customer", "customer");
             // A null, zero or negative customerId means all customers, because the lifted
             // comparison with null is false.
-            if(customerId > 0 && customerId != null) criteria.Add(NHibernate.Expression.Expression.Eq("customer.Id", customerId));
+            if(customerId > 0 && customerId != null) criteria.Add(NHibernate.Criterion.Expression.Eq("customer.Id", customerId));
             // Each date bound is inclusive and applies only when given.
-            if(startDate != null) criteria.Add(NHibernate.Expression.Expression.Ge("AccountingDate", startDate));
-            if(endDate != null) criteria.Add(NHibernate.Expression.Expression.Le("AccountingDate",endDate));
-            criteria.Add(NHibernate.Expression.Expression.Eq("IsFormal", isFormal));
+            if(startDate != null) criteria.Add(NHibernate.Criterion.Expression.Ge("AccountingDate", startDate));
+            if(endDate != null) criteria.Add(NHibernate.Criterion.Expression.Le("AccountingDate",endDate));
+            criteria.Add(NHibernate.Criterion.Expression.Eq("IsFormal", isFormal));
             return criteria.List<Accounting>();
         }
 
@@ -27,14 +27,14 @@ namespace Lorvorio.Business.DAO.Impl
         {
             var criteria = Session.CreateCriteria(typeof(Accounting));
             criteria.CreateAlias("Customer", "customer");
-            if (customerId > 0 && customerId != null) criteria.Add(NHibernate.Expression.Expression.Eq("customer.Id", customerId));
-            if (startDate != null) criteria.Add(NHibernate.Expression.Expression.Ge("AccountingDate", startDate));
-            if (endDate != null) criteria.Add(NHibernate.Expression.Expression.Le("AccountingDate", endDate));
+            if (customerId > 0 && customerId != null) criteria.Add(NHibernate.Criterion.Expression.Eq("customer.Id", customerId));
+            if (startDate != null) criteria.Add(NHibernate.Criterion.Expression.Ge("AccountingDate", startDate));
+            if (endDate != null) criteria.Add(NHibernate.Criterion.Expression.Le("AccountingDate", endDate));
 
             // param must name a mapped Accounting property. asc false sorts descending.
-            NHibernate.Expression.Order order = new NHibernate.Expression.Order(param,asc);
+            NHibernate.Criterion.Order order = new NHibernate.Criterion.Order(param,asc);
 
-            criteria.Add(NHibernate.Expression.Expression.Eq("IsFormal", isFormal));
+            criteria.Add(NHibernate.Criterion.Expression.Eq("IsFormal", isFormal));
             criteria.AddOrder(order);
             return criteria.List<Accounting>();
         }

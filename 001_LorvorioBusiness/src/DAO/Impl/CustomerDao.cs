@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Lorvorio.Business.Domain.Entity;
-using NHibernate.Expression;
+using NHibernate.Criterion;
 using System;
 
 namespace Lorvorio.Business.DAO.Impl

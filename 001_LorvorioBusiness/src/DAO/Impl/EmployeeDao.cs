@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Lorvorio.Business.Domain.Entity;
-using NHibernate.Expression;
+using NHibernate.Criterion;
 using System;
 
 namespace Lorvorio.Business.DAO.Impl
@@ -17,15 +17,15 @@ namespace Lorvorio.Business.DAO.Impl
             NHibernate.ICriteria criteria = Session.CreateCriteria(typeof(Employee));
             // Empty names add no condition; non-empty ones match as substrings.
             if (firstName.Length > 0)
-                criteria.Add(NHibernate.Expression.Expression.Like("FirstName",firstName,NHibernate.Expression.MatchMode.Anywhere));
+                criteria.Add(NHibernate.Criterion.Expression.Like("FirstName",firstName,NHibernate.Criterion.MatchMode.Anywhere));
             if (lastName.Length > 0)
-                criteria.Add(NHibernate.Expression.Expression.Like("LastName", lastName, NHibernate.Expression.MatchMode.Anywhere));
+                criteria.Add(NHibernate.Criterion.Expression.Like("LastName", lastName, NHibernate.Criterion.MatchMode.Anywhere));
             if ( empId != null)
-                criteria.Add(NHibernate.Expression.Expression.Eq("Id", empId.Value));
+                criteria.Add(NHibernate.Criterion.Expression.Eq("Id", empId.Value));
             if ( joinedDate != null)
-                criteria.Add(NHibernate.Expression.Expression.Eq("JoinedDate", joinedDate.Value));
+                criteria.Add(NHibernate.Criterion.Expression.Eq("JoinedDate", joinedDate.Value));
             // Always added, so IsFormal filters every search, including when the argument is null.
-            criteria.Add(NHibernate.Expression.Expression.Eq("IsFormal", isFormal));
+            criteria.Add(NHibernate.Criterion.Expression.Eq("IsFormal", isFormal));
             return criteria.List<Employee>();
         }
     }

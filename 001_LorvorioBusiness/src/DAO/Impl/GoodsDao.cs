@@ -14,14 +14,14 @@ namespace Lorvorio.Business.DAO.Impl
         public int CountGoods()
         {
             var criteria = Session.CreateCriteria(typeof(Goods));
-            criteria.Add(NHibernate.Expression.Expression.Eq("IsDeleted", false));
-            criteria.SetProjection(NHibernate.Expression.Projections.Count("Id"));
+            criteria.Add(NHibernate.Criterion.Expression.Eq("IsDeleted", false));
+            criteria.SetProjection(NHibernate.Criterion.Projections.Count("Id"));
             return criteria.UniqueResult<int>();
         } 
         public IList<Goods> GetGoods(int pageSize, int pageNumber)
         {
             var criteria = Session.CreateCriteria(typeof(Goods));
-            criteria.Add(NHibernate.Expression.Expression.Eq("IsDeleted", false));
+            criteria.Add(NHibernate.Criterion.Expression.Eq("IsDeleted", false));
             // pageNumber is zero-based. With pageSize 20, page 2 skips 40 rows and returns rows 41
             // to 60.
             return criteria.SetMaxResults(pageSize).SetFirstResult(pageSize*pageNumber).List<Goods>();
@@ -33,7 +33,7 @@ namespace Lorvorio.Business.DAO.Impl
         /// </summary>
         public IList<Goods> SortGoods(string param, bool asc)
         {
-            NHibernate.Expression.Order order = new NHibernate.Expression.Order(param, asc);
+            NHibernate.Criterion.Order order = new NHibernate.Criterion.Order(param, asc);
             var criteria = Session.CreateCriteria(typeof(Goods));
             criteria.AddOrder(order);
             return criteria.List<Goods>();

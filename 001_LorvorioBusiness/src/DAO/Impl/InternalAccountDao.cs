@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Lorvorio.Business.Domain.Entity;
 using NHibernate;
-using NHibernate.Expression;
+using NHibernate.Criterion;
 
 namespace Lorvorio.Business.DAO.Impl
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NHibernate;
-using NHibernate.Expression;
+using NHibernate.Criterion;
 using Lorvorio.Business.Domain.Entity;
 
 namespace Lorvorio.Business.DAO.Impl

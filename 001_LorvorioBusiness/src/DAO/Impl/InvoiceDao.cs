@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Lorvorio.Business.Domain.Entity;
 using System;
-using NHibernate.Expression;
+using NHibernate.Criterion;
 
 namespace Lorvorio.Business.DAO.Impl
 {
@@ -30,7 +30,7 @@ namespace Lorvorio.Business.DAO.Impl
             NHibernate.ICriteria criteria = Session.CreateCriteria(typeof(Invoice));
             // Between is inclusive at both ends, so rows stamped exactly at either bound are
             // returned.
-            criteria.Add(NHibernate.Expression.Expression.Between("LastUpdate", lastUpdateStartDate, lastUpdateEndDate));
+            criteria.Add(NHibernate.Criterion.Expression.Between("LastUpdate", lastUpdateStartDate, lastUpdateEndDate));
             return criteria.SetMaxResults(pageSize).SetFirstResult(pageSize * pageNumber).Add(example).List<Invoice>();
         }
 
@@ -41,7 +41,7 @@ namespace Lorvorio.Business.DAO.Impl
         public long GetMaxSerialByFormal(bool isFormal)
         {
             NHibernate.ICriteria criteria = Session.CreateCriteria(typeof(Invoice));
-            criteria.Add(NHibernate.Expression.Expression.Eq("IsFormal", isFormal));
+            criteria.Add(NHibernate.Criterion.Expression.Eq("IsFormal", isFormal));
             criteria.SetProjection(Projections.Max("Serial"));
             return criteria.UniqueResult<long>();
         }
@@ -55,7 +55,7 @@ namespace Lorvorio.Business.DAO.Impl
             // name a joined property such as "customer.Name".
             criteria.CreateAlias("Goods", "goods");
             criteria.CreateAlias("Customer", "customer");
-            criteria.Add(NHibernate.Expression.Expression.Between("LastUpdate", lastUpdateStartDate, lastUpdateEndDate));
+            criteria.Add(NHibernate.Criterion.Expression.Between("LastUpdate", lastUpdateStartDate, lastUpdateEndDate));
             criteria.AddOrder(order);
             return criteria.SetMaxResults(pageSize).SetFirstResult(pageSize * pageNumber).Add(example).List<Invoice>();
         }

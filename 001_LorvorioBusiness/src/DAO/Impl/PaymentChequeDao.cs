@@ -13,7 +13,7 @@ namespace Lorvorio.Business.DAO.Impl
             criteria.CreateAlias("Customer", "customer");
             // Filters on the customer's IsFormal, not the cheque's. The alias is an inner join, so
             // cheques without a customer are excluded.
-            criteria.Add(NHibernate.Expression.Expression.Eq("customer.IsFormal", isFormal));
+            criteria.Add(NHibernate.Criterion.Expression.Eq("customer.IsFormal", isFormal));
             // Skips pageSize*pageNo rows, for example 10 and 2 skip 20.
             criteria.SetFirstResult(pageSize*pageNo);
             return criteria.List<PaymentCheque>();
@@ -23,14 +23,14 @@ namespace Lorvorio.Business.DAO.Impl
         {
             var criteria = Session.CreateCriteria(typeof(PaymentCheque));
             criteria.CreateAlias("Customer", "customer");
-            criteria.Add(NHibernate.Expression.Expression.Eq("PaymentId", paymentId));
+            criteria.Add(NHibernate.Criterion.Expression.Eq("PaymentId", paymentId));
             // Throws when no cheque has this PaymentId, because it indexes the first result.
             return criteria.List<PaymentCheque>()[0];
         }
 
         public IList<PaymentCheque> SortPaymentCheque(string param, bool asc)
         {
-            NHibernate.Expression.Order order = new NHibernate.Expression.Order(param, asc);
+            NHibernate.Criterion.Order order = new NHibernate.Criterion.Order(param, asc);
             var criteria = Session.CreateCriteria(typeof(PaymentCheque));
             criteria.AddOrder(order);
             return criteria.List<PaymentCheque>();

@@ -1,5 +1,5 @@
 using NHibernate;
-using NHibernate.Expression;
+using NHibernate.Criterion;
 using Lorvorio.Business.Domain.Entity;
 
 namespace Lorvorio.Business.DAO.Impl

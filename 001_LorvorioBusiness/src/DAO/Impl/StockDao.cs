@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Lorvorio.Business.Domain.Entity;
 using NHibernate;
-using NHibernate.Expression;
+using NHibernate.Criterion;
 using Spring.Data.NHibernate.Generic;
 
 namespace Lorvorio.Business.DAO.Impl

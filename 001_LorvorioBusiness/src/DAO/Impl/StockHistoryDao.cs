@@ -23,38 +23,38 @@ namespace Lorvorio.Business.DAO.Impl
             if (name.Length > 0)
             {
                 // Substring match, so "bolt" matches "Hex bolt M8".
-                criteria.Add(NHibernate.Expression.Expression.Like("stock.StockName", name, NHibernate.Expression.MatchMode.Anywhere));
+                criteria.Add(NHibernate.Criterion.Expression.Like("stock.StockName", name, NHibernate.Criterion.MatchMode.Anywhere));
             }
             if (binnumber.Length > 0)
             {
-                criteria.Add(NHibernate.Expression.Expression.Like("stock.BinNumber", binnumber, NHibernate.Expression.MatchMode.Anywhere));
+                criteria.Add(NHibernate.Criterion.Expression.Like("stock.BinNumber", binnumber, NHibernate.Criterion.MatchMode.Anywhere));
             }
 
             if (serial.Length > 0)
             {
-                criteria.Add(NHibernate.Expression.Expression.Eq("stock.Serial", serial));
+                criteria.Add(NHibernate.Criterion.Expression.Eq("stock.Serial", serial));
             }
             
             // A null, zero or negative status means any status.
             if (status != null && status > 0)
             {
-                criteria.Add(NHibernate.Expression.Expression.Eq("stockStatus.Id", status.Value));
+                criteria.Add(NHibernate.Criterion.Expression.Eq("stockStatus.Id", status.Value));
             }
 
             if (exitDate != null)
             {
                 // Dates must match exactly, including any time of day.
-                criteria.Add(NHibernate.Expression.Expression.Eq("ExitDate", exitDate.Value));
+                criteria.Add(NHibernate.Criterion.Expression.Eq("ExitDate", exitDate.Value));
             }
 
             if (returnDate != null)
             {
-                criteria.Add(NHibernate.Expression.Expression.Eq("ReturnDate", returnDate.Value));
+                criteria.Add(NHibernate.Criterion.Expression.Eq("ReturnDate", returnDate.Value));
             }
 
             // Skips pageSize*pageNo rows. For example, pageSize 25 and pageNo 3 skip 75.
             criteria.SetFirstResult(pageSize*pageNo);
-            criteria.AddOrder(NHibernate.Expression.Order.Desc("stock.Id"));
+            criteria.AddOrder(NHibernate.Criterion.Order.Desc("stock.Id"));
             return criteria.List<StockHistory>();
         }
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Spring.Context;
-using Spring.Context.Support;
 using Lorvorio.Business.DAO;
 using Lorvorio.Business.Services;
 using Lorvorio.Business.Domain.Entity;

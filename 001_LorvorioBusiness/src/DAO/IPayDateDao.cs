@@ -1,0 +1,8 @@
+using Lorvorio.Business.Domain.Entity;
+
+namespace Lorvorio.Business.DAO
+{
+    public interface IPayDateDao : IDao<PayDate>
+    {
+    }
+}

@@ -1,0 +1,26 @@
+namespace Lorvorio.Business.Domain.Entity
+{
+    public class StockStatus
+    {
+        #region Fields
+
+        private int _id;
+        private string _title;
+        #endregion
+
+        #region Properties
+
+        public virtual int Id
+        {
+            get { return _id; }
+            set { _id = value; }
+        }
+
+        public virtual string Title
+        {
+            get { return _title; }
+            set { _title = value; }
+        }
+        #endregion
+    }
+}
