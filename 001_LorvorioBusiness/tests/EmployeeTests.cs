@@ -39,6 +39,7 @@ namespace Lorvorio.Business.Tests
             Assert.Equal(("Tehran", "Clerk", "Diploma", "Monthly"), (stored.Address, stored.JobTitle.Title, stored.Education.Title, stored.EmployeePaymentFrequency.Title));
             Assert.Equal(ali.Id, Work(() => Business.EmployeeService.SearchEmployee("Al", "Rah", ali.Id, Jan1, false)).Single().Id);
             Assert.Empty(Work(() => Business.EmployeeService.SearchEmployee("Al", "", null, null, true)));
+            Assert.Equal(2, Work(() => Business.EmployeeService.SearchEmployee("", "", null, null, null)).Count);
             Assert.Equal("Clerk", Work(() => Business.EmployeeService.FindAllJobTitle()).Single().Title);
             Assert.Equal("Diploma", Work(() => Business.EmployeeService.FindAllEducation()).Single().Title);
             Assert.Equal("Monthly", Work(() => Business.EmployeeService.FindAllPaymentFrequency()).Single().Title);
@@ -55,16 +56,16 @@ namespace Lorvorio.Business.Tests
         }
 
         [Fact]
-        public void EmployeePaymentsAreMadeChangedAndDeleted()
+        public void EmployeePaymentsAreMadeChangedDeletedAndListedBetweenTwoDates()
         {
             Employee ali = Hire(null, "Ali", false);
-            EmployeePayment first = Work(() => Business.EmployeePaymentService.NewPayment(new EmployeePayment { Employee = ali, Amount = 100, PaymentDate = Jan1 }));
-            EmployeePayment second = Work(() => Business.EmployeePaymentService.NewPayment(new EmployeePayment { Employee = ali, Amount = 200, PaymentDate = Jan1.AddDays(10) }));
-            second.Amount = 250;
-            Work(() => Business.EmployeePaymentService.UpdatePayment(second));
-            Work(() => Business.EmployeePaymentService.DeletePayment(first));
+            var payments = new[] { -1, 0, 5, 10, 11 }.Select(day =>
+                Work(() => Business.EmployeePaymentService.NewPayment(new EmployeePayment { Employee = ali, Amount = 100 + day, PaymentDate = Jan1.AddDays(day) }))).ToList();
+            payments[3].Amount = 250;
+            Work(() => Business.EmployeePaymentService.UpdatePayment(payments[3]));
+            Work(() => Business.EmployeePaymentService.DeletePayment(payments[2]));
 
-            Assert.Equal(250f, Work(() => Session.CreateCriteria<EmployeePayment>().List<EmployeePayment>()).Single().Amount);
+            Assert.Equal(new[] { 100f, 250f }, Work(() => Business.EmployeePaymentService.GetEmployeePayments(Jan1, Jan1.AddDays(10))).Select(p => p.Amount).OrderBy(a => a));
         }
 
         [Fact]

@@ -58,6 +58,8 @@ namespace Lorvorio.Business.Tests
 
             Assert.Equal(0, Work(() => Business.InvoiceService.FindInvoice(invoice.Id)).PaymentType.Id);
             Assert.Equal(700f, Work(() => Business.CustomerService.FindCustomer(customer.Id)).Balance);
+            Accounting debt = Work(() => Business.AccountingService.FindAccounts(customer.Id, false, null, null)).Single();
+            Assert.Equal((300f, 0f), (debt.Debit, debt.Credit));
             Assert.Empty(Work(() => Session.CreateCriteria<PaymentCash>().List<PaymentCash>()));
         }
 

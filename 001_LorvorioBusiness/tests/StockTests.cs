@@ -55,9 +55,11 @@ namespace Lorvorio.Business.Tests
         {
             Stock bolt = AddStock("Hex bolt M8", "A-12", "S1", 10, inStore);
             Stored(new UsageDescription { Description = "Repair" });
-            Work(() => Business.StockService.StockHistorySaveOrUpadate(bolt.Id, 7, lent.Id, Jan1, Jan1.AddDays(3), "Repair", "to workshop", Jan1));
+            foreach (int employeeId in new[] { 7, 8 })
+                Work(() => Business.StockService.StockHistorySaveOrUpadate(bolt.Id, employeeId, lent.Id, Jan1, Jan1.AddDays(3), "Repair", "to workshop", Jan1));
 
-            StockHistory history = Work(() => Business.StockService.FindStockHistory("bolt", "A-", "S1", lent.Id, null, Jan1, Jan1.AddDays(3), 10, 0)).Single();
+            Assert.Equal(2, Work(() => Business.StockService.FindStockHistory("bolt", "A-", "S1", lent.Id, null, Jan1, Jan1.AddDays(3), 10, 0)).Count);
+            StockHistory history = Work(() => Business.StockService.FindStockHistory("", "", "", null, 7, null, null, 10, 0)).Single();
             Assert.Equal((bolt.Id, 7, "Repair", "to workshop"), (history.Stock.Id, history.EmployeeID, history.UsageDescription, history.Description));
             Assert.Empty(Work(() => Business.StockService.FindStockHistory("", "", "", inStore.Id, null, null, null, 10, 0)));
             Assert.Equal("Repair", Work(() => Business.StockService.FindAllDescription()).Single().Description);

@@ -24,8 +24,8 @@ namespace Lorvorio.Business.DAO.Impl
                 criteria.Add(NHibernate.Criterion.Expression.Eq("Id", empId.Value));
             if ( joinedDate != null)
                 criteria.Add(NHibernate.Criterion.Expression.Eq("JoinedDate", joinedDate.Value));
-            // Always added, so IsFormal filters every search, including when the argument is null.
-            criteria.Add(NHibernate.Criterion.Expression.Eq("IsFormal", isFormal));
+            if ( isFormal != null)
+                criteria.Add(NHibernate.Criterion.Expression.Eq("IsFormal", isFormal.Value));
             return criteria.List<Employee>();
         }
     }

@@ -41,6 +41,11 @@ namespace Lorvorio.Business.DAO.Impl
                 criteria.Add(NHibernate.Criterion.Expression.Eq("stockStatus.Id", status.Value));
             }
 
+            if (employeeid != null)
+            {
+                criteria.Add(NHibernate.Criterion.Expression.Eq("EmployeeID", employeeid.Value));
+            }
+
             if (exitDate != null)
             {
                 // Dates must match exactly, including any time of day.

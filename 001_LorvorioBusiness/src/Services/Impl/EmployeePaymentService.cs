@@ -39,7 +39,7 @@ namespace Lorvorio.Business.Services.Impl
 
         public IList<EmployeePayment> GetEmployeePayments(DateTime startDate,DateTime endDate)
         {
-            return null;
+            return employeePaymentDao.FindEmployeePayments(startDate, endDate);
         }
         #endregion
     }

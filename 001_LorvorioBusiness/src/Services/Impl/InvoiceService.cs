@@ -87,8 +87,8 @@ namespace Lorvorio.Business.Services.Impl
                 // first.
                 accounting.Description = "بدهی فاکتور شماره " + invoice.Serial.ToString();
                 accounting.IsFormal = invoice.IsFormal.Value;
-                // This ledger entry is not linked to the customer, unlike the entries written by
-                // AccountingService.
+                // Linked to the customer, so the debt shows in that customer's ledger.
+                accounting.Customer = invoice.Customer;
                 AccountingDao.SaveOrUpdate(accounting);
                 Customer tempCustomer = invoice.Customer;
                 // Debt lowers the balance: a balance of 1000 and a total of 300 leave 700.
