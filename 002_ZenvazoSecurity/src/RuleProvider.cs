@@ -139,8 +139,9 @@ namespace Zenvazo.Security
                 foreach (Guid roleId in roles)
                 {
                     Zenvazo.Security.Rules.AuthorizationData.aspnet_RolesActionsDataTable dt = ad.GetActionsForRole(roleId);
-                    if (dt.Count > 0)
-                        actions.Add(Action.Load(dt[0].ActionId));
+                    foreach (AuthorizationData.aspnet_RolesActionsRow r in dt)
+                        if (r.Access)
+                            actions.Add(Action.Load(r.ActionId));
                 }
             }
             using (aspnet_UsersActionsTableAdapter ua = new aspnet_UsersActionsTableAdapter())
@@ -148,7 +149,8 @@ namespace Zenvazo.Security
                 Zenvazo.Security.Rules.AuthorizationData.aspnet_UsersActionsDataTable dt = ua.GetActionsForUser(userId);//by userId
                 if (dt.Count > 0)
                     foreach (AuthorizationData.aspnet_UsersActionsRow row in dt)
-                        actions.Add(Action.Load(row.ActionId));
+                        if (row.Access)
+                            actions.Add(Action.Load(row.ActionId));
             }
             return actions.AsReadOnly();
         }
