@@ -1,10 +1,6 @@
 using System;
-using Lorvorio.Business;
+using Lorvorio.Example;
 using NHibernate;
-using NHibernate.Cfg;
-using NHibernate.Context;
-using NHibernate.Dialect;
-using NHibernate.Driver;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -17,57 +13,29 @@ namespace Lorvorio.Business.Tests
     /// </summary>
     public abstract class BusinessTest
     {
-        private static readonly Configuration configuration = Configure();
-        private static readonly ISessionFactory sessionFactory = configuration.BuildSessionFactory();
+        protected static readonly DateTime Jan1 = new DateTime(2026, 1, 1);
+        private static readonly UnitOfWork unitOfWork = new UnitOfWork();
         protected readonly BusinessContext Business;
 
         protected BusinessTest()
         {
-            BusinessContext.CreateSchema(configuration, sessionFactory);
-            Business = new BusinessContext(sessionFactory);
-        }
-
-        private static Configuration Configure()
-        {
-            var cfg = new Configuration();
-            cfg.DataBaseIntegration(db =>
-            {
-                db.Dialect<PostgreSQL83Dialect>();
-                db.Driver<NpgsqlDriver>();
-                db.ConnectionString = System.Environment.GetEnvironmentVariable("LORVORIO_DB")
-                    ?? "Host=localhost;Database=lorvorio;Username=lorvorio;Password=lorvorio";
-            });
-            cfg.SetProperty(NHibernate.Cfg.Environment.CurrentSessionContextClass, "thread_static");
-            return cfg.AddAssembly(typeof(BusinessContext).Assembly);
+            BusinessContext.CreateSchema(unitOfWork.Configuration, unitOfWork.SessionFactory);
+            Business = new BusinessContext(unitOfWork.SessionFactory);
         }
 
         protected static ISession Session
         {
-            get { return sessionFactory.GetCurrentSession(); }
+            get { return unitOfWork.SessionFactory.GetCurrentSession(); }
         }
 
         protected T Work<T>(Func<T> call)
         {
-            using (ISession session = sessionFactory.OpenSession())
-            using (ITransaction transaction = session.BeginTransaction())
-            {
-                CurrentSessionContext.Bind(session);
-                try
-                {
-                    T result = call();
-                    transaction.Commit();
-                    return result;
-                }
-                finally
-                {
-                    CurrentSessionContext.Unbind(sessionFactory);
-                }
-            }
+            return unitOfWork.Work(call);
         }
 
         protected void Work(Action call)
         {
-            Work(() => { call(); return 0; });
+            unitOfWork.Work(call);
         }
 
         /// <summary>

@@ -7,7 +7,6 @@ namespace Lorvorio.Business.Tests
 {
     public class EmployeeTests : BusinessTest
     {
-        private static readonly DateTime Jan1 = new DateTime(2026, 1, 1);
         private readonly JobTitle clerk = new JobTitle { Title = "Clerk" };
         private readonly Education diploma = new Education { Title = "Diploma" };
         private readonly EmployeePaymentFrequency monthly = new EmployeePaymentFrequency { Title = "Monthly" };

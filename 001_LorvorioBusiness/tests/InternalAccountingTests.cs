@@ -7,7 +7,6 @@ namespace Lorvorio.Business.Tests
 {
     public class InternalAccountingTests : BusinessTest
     {
-        private static readonly DateTime Jan1 = new DateTime(2026, 1, 1);
         private readonly InternalAccount account = new InternalAccount { Title = "Cash box" };
         private readonly Item item = new Item { Name = "Stationery" };
         private readonly InternalAccountingType sale = new InternalAccountingType { Title = "Sale" };

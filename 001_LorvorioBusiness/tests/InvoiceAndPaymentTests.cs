@@ -7,7 +7,6 @@ namespace Lorvorio.Business.Tests
 {
     public class InvoiceAndPaymentTests : BusinessTest
     {
-        private static readonly DateTime Jan1 = new DateTime(2026, 1, 1);
 
         private Customer Customer(string name, float balance, bool isFormal)
         {

@@ -7,7 +7,6 @@ namespace Lorvorio.Business.Tests
 {
     public class StockTests : BusinessTest
     {
-        private static readonly DateTime Jan1 = new DateTime(2026, 1, 1);
         private readonly StockStatus inStore = new StockStatus { Title = "In store" };
         private readonly StockStatus lent = new StockStatus { Title = "Lent" };
 
