@@ -71,10 +71,11 @@ namespace Lorvorio.Business.Tests
         public void LeavesAreCountedAndPagedByEmployeeAndStartDate()
         {
             Employee ali = Hire(null, "Ali", false), mina = Hire(null, "Mina", false);
-            foreach (var (employee, day) in new[] { (ali, 0), (ali, 9.5), (mina, 5), (ali, 11) })
+            foreach (var (employee, day) in new[] { (ali, 0), (ali, 9.5), (mina, 5), (ali, 10), (ali, 11) })
                 Work(() => Business.EmployeeLeaveDao.SaveOrUpdate(new EmployeeLeave { Employee = employee, FromDate = Jan1.AddDays(day), ToDate = Jan1.AddDays(day + 2) }));
 
             Assert.Equal(2, Work(() => Business.EmployeeLeaveDao.CountEmployeeLeaves(ali, Jan1, Jan1.AddDays(9))));
+            Assert.Equal(2, Work(() => Business.EmployeeLeaveDao.FindEmployeeLeaves(ali, Jan1, Jan1.AddDays(9), -1, 0)).Count);
             Assert.Equal(3, Work(() => Business.EmployeeLeaveDao.FindEmployeeLeaves(null, Jan1, Jan1.AddDays(9), -1, 0)).Count);
             Assert.Single(Work(() => Business.EmployeeLeaveDao.FindEmployeeLeaves(null, Jan1, Jan1.AddDays(9), 2, 1)));
         }

@@ -107,6 +107,7 @@ namespace Lorvorio.Business.Tests
             var informal = Work(() => Business.PaymentService.FindAllPaymentByParam(false, 10, 0));
             Assert.Equal(new[] { "CH-1", "CH-2" }, informal.Select(p => p.ChequeNumber).OrderBy(n => n));
             Assert.Single(Work(() => Business.PaymentService.FindAllPaymentByParam(false, 1, 1)));
+            Assert.Single(Work(() => Business.PaymentService.FindAllPaymentByParam(false, 1, 0)));
             int id = informal.Single(p => p.ChequeNumber == "CH-1").PaymentId;
             Work(() => Business.PaymentService.PaymentChequeUpdate(id, "Reza", Jan1.AddDays(3), "changed", DateTime.Now));
             PaymentCheque cheque = Work(() => Business.PaymentService.PaymentFindById(id));

@@ -32,6 +32,7 @@ namespace Lorvorio.Business.Tests
             Assert.Equal(new[] { "S1", "S2" }, Work(() => Business.StockService.FindStock("M8", "", "", 0, null, 10, 0)).Select(s => s.Serial).OrderBy(s => s));
             Assert.Equal("S1", Work(() => Business.StockService.FindStock("", "12", "", null, null, 10, 0)).Single().Serial);
             Assert.Empty(Work(() => Business.StockService.FindStock("", "", "S", null, null, 10, 0)));
+            Assert.Single(Work(() => Business.StockService.FindStock("M8", "", "", null, null, 1, 1)));
             Assert.Equal("S2", Work(() => Business.StockService.FindStock("", "", "", lent.Id, Jan1, 10, 0)).Single().Serial);
             Work(() => Business.StockService.StockUpdate(bolt.Id, 4));
             Work(() => Business.StockService.Delete(nut.Id, nut.StockName));
@@ -61,6 +62,7 @@ namespace Lorvorio.Business.Tests
             StockHistory history = Work(() => Business.StockService.FindStockHistory("", "", "", null, 7, null, null, 10, 0)).Single();
             Assert.Equal((bolt.Id, 7, "Repair", "to workshop"), (history.Stock.Id, history.EmployeeID, history.UsageDescription, history.Description));
             Assert.Empty(Work(() => Business.StockService.FindStockHistory("", "", "", inStore.Id, null, null, null, 10, 0)));
+            Assert.Single(Work(() => Business.StockService.FindStockHistory("", "", "", null, null, null, null, 1, 0)));
             Assert.Equal("Repair", Work(() => Business.StockService.FindAllDescription()).Single().Description);
         }
     }

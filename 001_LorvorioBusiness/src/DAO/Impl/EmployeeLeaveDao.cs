@@ -18,9 +18,9 @@ namespace Lorvorio.Business.DAO.Impl
         {
             ICriteria criteria = Session.CreateCriteria(typeof(EmployeeLeave));
             criteria.Add(Expression.Ge("FromDate", startDate));
-            // One day is added so entries stamped later on the end date still count; an entry
-            // exactly at midnight of the next day also matches.
-            criteria.Add(Expression.Le("FromDate", endDate.AddDays(1)));
+            // Every FromDate before the next day counts, so entries stamped later on the end date
+            // still count.
+            criteria.Add(Expression.Lt("FromDate", endDate.AddDays(1)));
             // A null employee means all employees.
             if (employee != null)
                 criteria.Add(Expression.Eq("Employee", employee));
@@ -32,7 +32,7 @@ namespace Lorvorio.Business.DAO.Impl
         {
             ICriteria criteria = Session.CreateCriteria(typeof(EmployeeLeave));
             criteria.Add(Expression.Ge("FromDate", startDate));
-            criteria.Add(Expression.Le("FromDate", endDate.AddDays(1)));
+            criteria.Add(Expression.Lt("FromDate", endDate.AddDays(1)));
             if (employee != null)
                 criteria.Add(Expression.Eq("Employee", employee));
             // A pageSize of -1 returns every row; pageNumber counts from zero, so page 2 at size

@@ -14,8 +14,8 @@ namespace Lorvorio.Business.DAO.Impl
             // Filters on the customer's IsFormal, not the cheque's. The alias is an inner join, so
             // cheques without a customer are excluded.
             criteria.Add(NHibernate.Criterion.Expression.Eq("customer.IsFormal", isFormal));
-            // Skips pageSize*pageNo rows, for example 10 and 2 skip 20.
-            criteria.SetFirstResult(pageSize*pageNo);
+            // Returns at most pageSize rows after skipping pageSize*pageNo, for example 10 and 2 skip 20.
+            criteria.SetMaxResults(pageSize).SetFirstResult(pageSize*pageNo);
             return criteria.List<PaymentCheque>();
         }
 

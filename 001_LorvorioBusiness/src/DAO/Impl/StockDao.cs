@@ -16,8 +16,8 @@ namespace Lorvorio.Business.DAO.Impl
 
         /// <summary>
         /// name, binnumber and serial must not be null, because .Length is read on each; an empty
-        /// string skips that filter. pageSize and pageNo are accepted but not applied, so every
-        /// match is returned.
+        /// string skips that filter. At most pageSize matches are returned, after skipping
+        /// pageSize*pageNo.
         /// </summary>
         public IList<Lorvorio.Business.Domain.Entity.Stock> FindStock(string name, string binnumber, string serial, int? status, Nullable<DateTime> importdate, int pageSize, int pageNo)
         {
@@ -46,6 +46,7 @@ namespace Lorvorio.Business.DAO.Impl
             {
                 criteria.Add(Expression.Eq("ImportDate", importdate.Value));
             }
+            criteria.SetMaxResults(pageSize).SetFirstResult(pageSize * pageNo);
             return criteria.List<Stock>();
         }
 

@@ -57,8 +57,9 @@ namespace Lorvorio.Business.DAO.Impl
                 criteria.Add(NHibernate.Criterion.Expression.Eq("ReturnDate", returnDate.Value));
             }
 
-            // Skips pageSize*pageNo rows. For example, pageSize 25 and pageNo 3 skip 75.
-            criteria.SetFirstResult(pageSize*pageNo);
+            // Returns at most pageSize rows after skipping pageSize*pageNo. For example, pageSize 25
+            // and pageNo 3 skip 75.
+            criteria.SetMaxResults(pageSize).SetFirstResult(pageSize*pageNo);
             criteria.AddOrder(NHibernate.Criterion.Order.Desc("stock.Id"));
             return criteria.List<StockHistory>();
         }
