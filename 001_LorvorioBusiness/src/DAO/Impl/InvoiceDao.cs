@@ -36,7 +36,7 @@ namespace Lorvorio.Business.DAO.Impl
 
         /// <summary>
         /// Formal and informal invoices keep separate serial sequences; the caller adds one to this
-        /// maximum.
+        /// maximum. An empty series has a null maximum, which UniqueResult reads as 0.
         /// </summary>
         public long GetMaxSerialByFormal(bool isFormal)
         {
@@ -52,7 +52,8 @@ namespace Lorvorio.Business.DAO.Impl
             Example example = Example.Create(invoice).ExcludeZeroes().ExcludeNulls().EnableLike(MatchMode.Anywhere);
             NHibernate.ICriteria criteria = Session.CreateCriteria(typeof(Invoice));
             // These inner-join aliases drop invoices with no Goods or no Customer, and let param
-            // name a joined property such as "customer.Name".
+            // name a joined property such as "customer.Name". Both are single references, so each
+            // invoice is one row and paging counts invoices.
             criteria.CreateAlias("Goods", "goods");
             criteria.CreateAlias("Customer", "customer");
             criteria.Add(NHibernate.Criterion.Expression.Between("LastUpdate", lastUpdateStartDate, lastUpdateEndDate));
