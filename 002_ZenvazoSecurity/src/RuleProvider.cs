@@ -98,15 +98,15 @@ namespace Zenvazo.Security
             Guid roleId;
             using (aspnet_RolesTableAdapter ad = new aspnet_RolesTableAdapter())
             {
-                Security.Rules.AuthorizationData.aspnet_RolesDataTable dt = ad.GetDataByRoleName(roleName, this.ApplicationId);
+                AuthorizationData.aspnet_RolesDataTable dt = ad.GetDataByRoleName(roleName, this.ApplicationId);
                 if (dt.Count > 0)
                     roleId = dt[0].RoleId;
                 else
                     throw new ArgumentException("oOops! Unable to find specified role name: " + roleName);
             }
-            using (aspnet_RolesActionsTableAdapter aspni = new aspnet_RolesActionsTableAdapter())
+            using (aspnet_RolesActionsTableAdapter radt = new aspnet_RolesActionsTableAdapter())
             {
-                Zenvazo.Security.Rules.AuthorizationData.aspnet_RolesActionsDataTable dt = aspni.GetActionsForRole(roleId);
+                AuthorizationData.aspnet_RolesActionsDataTable dt = radt.GetActionsForRole(roleId);
                 if (dt.Count > 0)
                 {
                     foreach (AuthorizationData.aspnet_RolesActionsRow r in dt)
@@ -138,7 +138,7 @@ namespace Zenvazo.Security
             {
                 foreach (Guid roleId in roles)
                 {
-                    Zenvazo.Security.Rules.AuthorizationData.aspnet_RolesActionsDataTable dt = ad.GetActionsForRole(roleId);
+                    AuthorizationData.aspnet_RolesActionsDataTable dt = ad.GetActionsForRole(roleId);
                     foreach (AuthorizationData.aspnet_RolesActionsRow r in dt)
                         if (r.Access)
                             actions.Add(Action.Load(r.ActionId));
@@ -146,7 +146,7 @@ namespace Zenvazo.Security
             }
             using (aspnet_UsersActionsTableAdapter ua = new aspnet_UsersActionsTableAdapter())
             {
-                Zenvazo.Security.Rules.AuthorizationData.aspnet_UsersActionsDataTable dt = ua.GetActionsForUser(userId);//by userId
+                AuthorizationData.aspnet_UsersActionsDataTable dt = ua.GetActionsForUser(userId);//by userId
                 if (dt.Count > 0)
                     foreach (AuthorizationData.aspnet_UsersActionsRow row in dt)
                         if (row.Access)
@@ -194,7 +194,7 @@ namespace Zenvazo.Security
             using (aspnet_RolesTableAdapter rad = new aspnet_RolesTableAdapter())
             foreach (string roleName in roles)
             {
-                   Zenvazo.Security.Rules.AuthorizationData.aspnet_RolesDataTable dt = rad.GetDataByRoleName(roleName, this.ApplicationId);
+                   AuthorizationData.aspnet_RolesDataTable dt = rad.GetDataByRoleName(roleName, this.ApplicationId);
                     if (dt.Count == 0)
                         throw new ArgumentException("oOops! Unable to ChangeRuleForRoles, Invalid rolename specified.");
                     rolesId.Add(dt[0].RoleId);
@@ -219,7 +219,7 @@ namespace Zenvazo.Security
             List<Guid> roles = new List<Guid>();
             using (aspnet_UsersInRolesTableAdapter ad = new aspnet_UsersInRolesTableAdapter())
             {
-                Security.Rules.AuthorizationData.aspnet_UsersInRolesDataTable dt = ad.GetDataByUserId(userId);
+                AuthorizationData.aspnet_UsersInRolesDataTable dt = ad.GetDataByUserId(userId);
                 foreach (AuthorizationData.aspnet_UsersInRolesRow row in dt)
                     roles.Add(row.RoleId);
             }
@@ -229,7 +229,7 @@ namespace Zenvazo.Security
         {
             using (aspnet_ActionsTableAdapter ad = new aspnet_ActionsTableAdapter())
             {
-                Zenvazo.Security.Rules.AuthorizationData.aspnet_ActionsDataTable dt = ad.GetDataByActionName(this.ApplicationId, actionName);
+                AuthorizationData.aspnet_ActionsDataTable dt = ad.GetDataByActionName(this.ApplicationId, actionName);
                 if (dt.Count == 0)
                     throw new ArgumentException("Unable to find specified actionName in Membership provider data source!");
                 return dt[0].ActionId;

@@ -79,12 +79,12 @@ namespace Lorvorio.Business.DAO.Impl
 
             // Example matching skips null and zero properties and matches strings as substrings,
             // so unset fields of accounting do not filter.
-            Example exmple = Example.Create(accounting)
+            Example example = Example.Create(accounting)
                 .ExcludeZeroes()
                 .ExcludeNulls()
                 .EnableLike(MatchMode.Anywhere);
 
-            criteria.Add(exmple);
+            criteria.Add(example);
 
             // Example ignores associations, so related entities are matched by these explicit
             // equality checks.
@@ -119,12 +119,12 @@ namespace Lorvorio.Business.DAO.Impl
                                                DateTime? StartDate, DateTime? EndDate)
         {
             ICriteria criteria = Session.CreateCriteria(typeof(InternalAccounting));
-            Example exmple = Example.Create(accounting)
+            Example example = Example.Create(accounting)
            .ExcludeZeroes()
            .ExcludeNulls()
            .EnableLike(MatchMode.Anywhere);
 
-            criteria.Add(exmple);
+            criteria.Add(example);
 
             if (accounting.Account != null)
                 criteria.Add(Expression.Eq("Account", accounting.Account));
@@ -155,12 +155,12 @@ namespace Lorvorio.Business.DAO.Impl
             Order order = new Order(param, asc);
             ICriteria criteria = Session.CreateCriteria(typeof(InternalAccounting));
 
-            Example exmple = Example.Create(accounting)
+            Example example = Example.Create(accounting)
                 .ExcludeZeroes()
                 .ExcludeNulls()
                 .EnableLike(MatchMode.Anywhere);
 
-            criteria.Add(exmple);
+            criteria.Add(example);
 
             // These aliases use inner joins, so entries with no Item, SalesPerson or Account are
             // left out, and param can name a joined column such as "item.Name".
