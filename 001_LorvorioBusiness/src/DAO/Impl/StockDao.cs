@@ -19,7 +19,7 @@ namespace Lorvorio.Business.DAO.Impl
         /// string skips that filter. At most pageSize matches are returned, after skipping
         /// pageSize*pageNo.
         /// </summary>
-        public IList<Lorvorio.Business.Domain.Entity.Stock> FindStock(string name, string binnumber, string serial, int? status, Nullable<DateTime> importdate, int pageSize, int pageNo)
+        public IList<Stock> FindStock(string name, string binnumber, string serial, int? status, Nullable<DateTime> importdate, int pageSize, int pageNo)
         {
             ICriteria criteria = Session.CreateCriteria(typeof(Stock));
 
@@ -54,7 +54,7 @@ namespace Lorvorio.Business.DAO.Impl
         /// Returns stock whose quantity has fallen below its order point; equal values are not
         /// returned.
         /// </summary>
-        public IList<Lorvorio.Business.Domain.Entity.Stock> FindOrderPoint()
+        public IList<Stock> FindOrderPoint()
         {
             return
                 HibernateTemplate.Find<Stock>(

@@ -22,22 +22,22 @@ namespace Lorvorio.Business.Services.Impl
             set { invoiceDao = value; }
         }
 
-        public int CountInvoices(Domain.Entity.Invoice exampleInvoice)
+        public int CountInvoices(Invoice exampleInvoice)
         {
             return invoiceDao.CountInvoicesByExample(exampleInvoice);
         }
 
-        public Domain.Entity.PaymentType GetPaymentType(int id)
+        public PaymentType GetPaymentType(int id)
         {
             return PaymentTypeDao.FindById(id);
         }
 
-        public IList<Domain.Entity.Invoice> FindInvoices(Domain.Entity.Invoice exampleInvoice, int pageSize, int pageNumber, DateTime lastUpdateStartDate, DateTime lastUpdateEndDate)
+        public IList<Invoice> FindInvoices(Invoice exampleInvoice, int pageSize, int pageNumber, DateTime lastUpdateStartDate, DateTime lastUpdateEndDate)
         {
             return invoiceDao.GetInvoicesByExample(exampleInvoice, pageSize, pageNumber, lastUpdateStartDate, lastUpdateEndDate);
         }
 
-        public Domain.Entity.Invoice FindInvoice(int id)
+        public Invoice FindInvoice(int id)
         {
             return invoiceDao.FindById(id);
         }
@@ -99,7 +99,7 @@ namespace Lorvorio.Business.Services.Impl
             }
         }
 
-        public IList<Lorvorio.Business.Domain.Entity.Invoice> SortInvoice(Domain.Entity.Invoice exampleInvoice, int pageSize, int pageNumber, DateTime lastUpdateStartDate, DateTime lastUpdateEndDate, string param, bool asc)
+        public IList<Invoice> SortInvoice(Invoice exampleInvoice, int pageSize, int pageNumber, DateTime lastUpdateStartDate, DateTime lastUpdateEndDate, string param, bool asc)
         {
             return InvoiceDao.SortInvoice(exampleInvoice, pageSize, pageNumber, lastUpdateStartDate, lastUpdateEndDate, param, asc);
         }
