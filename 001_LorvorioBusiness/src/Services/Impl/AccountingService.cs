@@ -54,8 +54,7 @@ namespace Lorvorio.Business.Services.Impl
             accounting.Description = description;
             accounting.IsFormal = isFormal;
             // A missing customerId leaves the entry attached to whatever FindById returns for it.
-            Customer customer = ICustomerDao.FindById(customerId);
-            accounting.Customer = customer;
+            accounting.Customer = ICustomerDao.FindById(customerId);
             IAccountingDao.SaveOrUpdate(accounting);
         }
         /// <summary>

@@ -75,12 +75,9 @@ namespace Lorvorio.Business.Services.Impl
             employee.ModifyDate = modifyDate;
             // Lookups by id are not checked here; a missing id is stored as whatever FindById
             // returns.
-            JobTitle jobTitle = IJobTitleDao.FindById(jobTitleId);
-            employee.JobTitle = jobTitle;
-            EmployeePaymentFrequency paymentFrequency = IPaymentFerquencyDao.FindById(paymentFrequencyId);
-            employee.EmployeePaymentFrequency = paymentFrequency;
-            Education education = IEducationDao.FindById(educationId);
-            employee.Education = education;
+            employee.JobTitle = IJobTitleDao.FindById(jobTitleId);
+            employee.EmployeePaymentFrequency = IPaymentFerquencyDao.FindById(paymentFrequencyId);
+            employee.Education = IEducationDao.FindById(educationId);
             // Returns the entity the DAO gives back from the save.
             return IEmployeeDao.SaveOrUpdate(employee);
         }
@@ -91,10 +88,7 @@ namespace Lorvorio.Business.Services.Impl
         [Transaction(ReadOnly = false)]
         public void EmployeeUpadate(int empId, DateTime? leftDate, String firstName, String lastName, bool insurance, bool isFormal, bool isActive, bool isDeleted, DateTime modifyDate)
         {
-            Employee employee = new Employee();
-                // The loaded entity replaces the blank one created above, so only the loaded one
-                // is saved.
-                employee = IEmployeeDao.FindById(empId);
+            Employee employee = IEmployeeDao.FindById(empId);
             employee.FirstName = firstName;
             employee.LastName = lastName;
             employee.LeftDate = leftDate;

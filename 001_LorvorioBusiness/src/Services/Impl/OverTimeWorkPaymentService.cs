@@ -50,7 +50,7 @@ namespace Lorvorio.Business.Services.Impl
             overTimeWork.OverTimeWorkEndDate = overTimeWorkEndDate;
             overTimeWork.OverTimeWorkStartDate = overTimeWorkStartDate;
             // The employee is loaded by id and is not checked for null before the save.
-            Employee employee = overTimeWork.Employee = IEmployeeDao.FindById(employeeId);
+            overTimeWork.Employee = IEmployeeDao.FindById(employeeId);
             IOverTimeWorkDao.SaveOrUpdate(overTimeWork);
         }
     }

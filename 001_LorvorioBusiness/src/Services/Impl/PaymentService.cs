@@ -49,10 +49,8 @@ namespace Lorvorio.Business.Services.Impl
             paymentCheque.LastUpdate = lastUpdate;
             paymentCheque.Amount = amount;
             paymentCheque.PaymentDate = paymentDate;
-            Customer customer = ICustomerDao.FindById(customerId);
-            PaymentType paymentType = IPaymentTypeDao.FindById(paymentTypeId);
-            paymentCheque.Customer = customer;
-            paymentCheque.PaymentType = paymentType;
+            paymentCheque.Customer = ICustomerDao.FindById(customerId);
+            paymentCheque.PaymentType = IPaymentTypeDao.FindById(paymentTypeId);
             paymentCheque.PaidDate = paidDate;
             paymentCheque.BankBranch = bankBranch;
             paymentCheque.BankName = bankName;

@@ -28,8 +28,7 @@ namespace Lorvorio.Business.Services.Impl
 
         public IList<SalesPerson> FindAll()
         {
-            IList<SalesPerson> salesPeople = ISalesPersonDao.FindAll();
-            return salesPeople;
+            return ISalesPersonDao.FindAll();
         }
 
         public SalesPerson FindById(int salesPersonId)

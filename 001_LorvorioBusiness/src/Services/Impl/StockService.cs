@@ -47,21 +47,17 @@ namespace Lorvorio.Business.Services.Impl
 
         #region IStockService Members
 
-        public IList<Lorvorio.Business.Domain.Entity.Stock> FindAll()
+        public IList<Stock> FindAll()
         {
-            IList<Stock> list = IStockDao.FindAll();
-            return list;
-
+            return IStockDao.FindAll();
         }
 
-        public IList<Lorvorio.Business.Domain.Entity.StockStatus> FindAllState()
+        public IList<StockStatus> FindAllState()
         {
-            IList<StockStatus> list = IStockStatusDao.FindAll();
-            return list;
-
+            return IStockStatusDao.FindAll();
         }
 
-        public IList<Lorvorio.Business.Domain.Entity.Stock> FindStock(string name, string binnumber, string serial, int? status, Nullable<DateTime> importdate, int pageSize, int pageNo)
+        public IList<Stock> FindStock(string name, string binnumber, string serial, int? status, Nullable<DateTime> importdate, int pageSize, int pageNo)
         {
             return IStockDao.FindStock(name, binnumber, serial, status, importdate, pageSize, pageNo);
         }
@@ -74,13 +70,12 @@ namespace Lorvorio.Business.Services.Impl
         public void StockSaveOrUpadate(string name, string binnumber, string serial, int quantity, int orderPoint, int status, string description, Nullable<DateTime> importdate, Nullable<DateTime> modifydate)
         {
             Stock stock = new Stock();
-            StockStatus stockstatus = IStockStatusDao.FindById(status);
             stock.StockName = name;
             stock.BinNumber = binnumber;
             stock.Serial = serial;
             stock.Quantity = quantity;
             stock.OrderPoint = orderPoint;
-            stock.StockStatus = stockstatus;
+            stock.StockStatus = IStockStatusDao.FindById(status);
             stock.Description = description;
             stock.ImportDate = importdate;
             stock.ModifyStamp = modifydate;
@@ -95,8 +90,7 @@ namespace Lorvorio.Business.Services.Impl
         public void StockHistorySaveOrUpadate(int stockId, int employeeid, int status, Nullable<DateTime> exitDate, Nullable<DateTime> returnDate, string usageDescription, string description, Nullable<DateTime> modifydate)
         {
             StockHistory stockHistory = new StockHistory();
-            Stock stock = IStockDao.FindById(stockId);
-            stockHistory.Stock = stock;
+            stockHistory.Stock = IStockDao.FindById(stockId);
             stockHistory.StockStatus = IStockStatusDao.FindById(status);
             stockHistory.ReturnDate = returnDate;
             stockHistory.UsageDescription = usageDescription;
@@ -120,16 +114,16 @@ namespace Lorvorio.Business.Services.Impl
             IStockDao.SaveOrUpdate(stock);
         }
 
-        public IList<Lorvorio.Business.Domain.Entity.StockHistory> FindStockHistory(string name, string binnumber, string serial, int? status, int? employeeid, DateTime? exitDate, DateTime? returnDate, int pageSize, int pageNo)
+        public IList<StockHistory> FindStockHistory(string name, string binnumber, string serial, int? status, int? employeeid, DateTime? exitDate, DateTime? returnDate, int pageSize, int pageNo)
         {
             return IStockHistoryDao.FindStockHistory(name, binnumber, serial, status, employeeid, exitDate, returnDate, pageSize, pageNo);
         }
 
-        public IList<Lorvorio.Business.Domain.Entity.UsageDescription> FindAllDescription()
+        public IList<UsageDescription> FindAllDescription()
         {
             return IUsageDescriptionDao.FindAll();
         }
-        public IList<Lorvorio.Business.Domain.Entity.Stock> FindOrderPoint()
+        public IList<Stock> FindOrderPoint()
         {
             return iStockDao.FindOrderPoint();
         }
